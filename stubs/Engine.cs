@@ -130,7 +130,7 @@ namespace UnityEngine
                 var method = type.GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
                 if (method == null) continue;
                 try { method.Invoke(this, null); }
-                catch (TargetInvocationException e) { Debug.LogError(e.InnerException); }
+                catch (TargetInvocationException e) { Debug.LogError(e.InnerException.Message); }
                 return;
             }
         }

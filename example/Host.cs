@@ -61,7 +61,7 @@ public class Host
                 break;
             case "drag" when words.Length == 3:
                 var pressed = Press(targets[0]);
-                Input.mousePosition = Camera.main?.WorldToScreenPoint(targets[1].transform.position) ?? Input.mousePosition;
+                PointAt(targets[1]);
                 Engine.Send(pressed, "OnMouseDrag");
                 Engine.Frame();
                 Release(pressed);
@@ -89,9 +89,12 @@ public class Host
     static GameObject UnderMouse() =>
         Camera.main is Camera camera && Physics.Raycast(camera.ScreenPointToRay(Input.mousePosition), out var hit) ? hit.collider.gameObject : null;
 
+    static void PointAt(GameObject target) =>
+        Input.mousePosition = Camera.main?.WorldToScreenPoint(target.transform.position) ?? Input.mousePosition;
+
     void MoveTo(GameObject target)
     {
-        Input.mousePosition = Camera.main?.WorldToScreenPoint(target.transform.position) ?? Input.mousePosition;
+        PointAt(target);
         var under = UnderMouse();
         if (under == hovered) return;
         Engine.Send(hovered, "OnMouseExit");

@@ -61,14 +61,16 @@ public class knifeClick : MonoBehaviour
         }
     }
     /// <summary>
-    /// Only a click without a drag opens the box; after a drag this just clears isDrag.
+    /// Only a click without a drag opens the box, and only when no other box is open; after a drag
+    /// this just clears isDrag.
     /// </summary>
     private void OnMouseUpAsButton()
     {
         transform.position = originPos;
-        if (!isDrag)
+        if (!isDrag && UICheck.noUIActive)
         {
-            // Disables the number-key camera switches while the knife box is open.
+            // Claims the UI lock and disables the number-key camera switches while the knife box is open.
+            UICheck.noUIActive = false;
             CameraAuthority.flag = false;
             knifeui.SetActive(true);
         }

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
- #pragma warning disable CS0108
 public class UIClose2Next : MonoBehaviour
 {
     public bool condition;
